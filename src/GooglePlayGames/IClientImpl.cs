@@ -1,0 +1,23 @@
+using GooglePlayGames.BasicApi;
+using GooglePlayGames.Native.PInvoke;
+using System;
+
+namespace GooglePlayGames
+{
+    /// <summary>
+    /// These are the platform-specific hooks for config and token creation, player stats and popup
+    /// placement.
+    /// </summary>
+    internal interface IClientImpl
+    {
+        PlatformConfiguration CreatePlatformConfiguration(PlayGamesClientConfiguration clientConfig);
+
+        TokenClient CreateTokenClient(bool reset);
+
+        void GetPlayerStats(IntPtr apiClientPtr, Action<CommonStatusCodes, PlayerStats> callback);
+
+        void SetGravityForPopups(IntPtr apiClient, Gravity gravity);
+    }
+
+
+}
