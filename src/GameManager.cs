@@ -85,11 +85,13 @@ public class GameManager : MonoBehaviour {
 		
 
 	/// <summary>
-	/// With a rewarded video ready, the board is hidden and the resume panel shows for 5 seconds
-	/// before the score is saved and the end scene loads.
+	/// The score is saved first. With a rewarded video ready, the board is hidden and the resume
+	/// panel shows for 5 seconds before the end scene loads.
 	/// </summary>
 	public IEnumerator EndGame(){
 		
+		PlayerPreferences.UpdateLastGameScore (scoreCount);
+
 		if (AdsController.instance.isVideoLoaded ()) {
 			
 			resumeGamePanel.SetActive (true);
@@ -107,8 +109,6 @@ public class GameManager : MonoBehaviour {
 		}
 
 		gameStarted = false ;
-
-		PlayerPreferences.UpdateLastGameScore (scoreCount);
 
 		Application.LoadLevel ("End_Scene");
 
