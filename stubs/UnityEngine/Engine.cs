@@ -200,7 +200,7 @@ namespace UnityEngine {
 
 		public static void Focus () {
 
-			foreach (MonoBehaviour behaviour in Behaviours ())
+			foreach (MonoBehaviour behaviour in Active<MonoBehaviour> ())
 				Call (behaviour, "OnApplicationFocus", true);
 		}
 
@@ -208,7 +208,7 @@ namespace UnityEngine {
 
 			time += frameSeconds * 1000 * Time.timeScale;
 			StartNew ();
-			foreach (MonoBehaviour behaviour in Behaviours ().Where (b => b.started))
+			foreach (MonoBehaviour behaviour in Active<MonoBehaviour> ().Where (b => b.started))
 				Call (behaviour, "Update");
 			foreach (Routine routine in routines.ToList ())
 				if (routines.Contains (routine) && time >= routine.resumeAt)
@@ -249,7 +249,7 @@ namespace UnityEngine {
 
 		static void StartNew () {
 
-			foreach (MonoBehaviour behaviour in Behaviours ().Where (b => !b.started)) {
+			foreach (MonoBehaviour behaviour in Active<MonoBehaviour> ().Where (b => !b.started)) {
 				behaviour.started = true;
 				Call (behaviour, "Start");
 			}
@@ -261,9 +261,10 @@ namespace UnityEngine {
 			routines.RemoveAll (r => r.owner.gameObject == gameObject);
 		}
 
-		static List<MonoBehaviour> Behaviours () {
+		// The components of type T on the objects that show.
+		internal static List<T> Active<T> () {
 
-			return objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
+			return objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<T> ()).ToList ();
 		}
 
 		// Unity calls these by name, private or public.

@@ -144,7 +144,7 @@ namespace UnityEngine {
 		public Color backgroundColor;
 
 		public static Camera main {
-			get { return Engine.objects.Where (o => o.activeInHierarchy).Select (o => o.GetComponent<Camera> ()).FirstOrDefault (c => c != null); }
+			get { return Engine.Active<Camera> ().FirstOrDefault (); }
 		}
 
 		// The screen and the world are one to one.
@@ -174,8 +174,8 @@ namespace UnityEngine {
 		public static RaycastHit2D Raycast (Vector3 origin, Vector3 direction) {
 
 			return new RaycastHit2D {
-				collider = Engine.objects.Where (o => o.activeInHierarchy).Select (o => o.GetComponent<CircleCollider2D> ()).FirstOrDefault (c => c != null
-					&& Math.Pow (c.transform.position.x - origin.x, 2) + Math.Pow (c.transform.position.y - origin.y, 2) <= c.radius * c.radius)
+				collider = Engine.Active<CircleCollider2D> ().FirstOrDefault (c =>
+					Math.Pow (c.transform.position.x - origin.x, 2) + Math.Pow (c.transform.position.y - origin.y, 2) <= c.radius * c.radius)
 			};
 		}
 	}
