@@ -21,8 +21,9 @@ public class AdsController : MonoBehaviour, IInterstitialAdListener, IRewardedVi
         else
         {
             // A second copy arriving with a reloaded scene is destroyed at the end of this frame,
-            // but the setup below still runs for it.
+            // and skips the setup below.
             Destroy(gameObject);
+            return;
         }
         Appodeal.disableLocationPermissionCheck();
         // Listeners are set before initialize, so load events during initialization reach these
