@@ -224,8 +224,7 @@ public class GameManager : MonoBehaviour {
 
 	public void AudioBtnPressed(){
 
-		bool isPlaying = true;
-		if( audioComponent.isPlaying == isPlaying ){
+		if( audioComponent.isPlaying ){
 			audioComponent.Pause ();
 			audioBtn.image.sprite = noAudioSprite;
 		}else{
